@@ -88,6 +88,12 @@ namespace K3ServiceFunc {
         bool ServiceWarn();
     }
     
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(clsServicesClass))]
+    [System.Runtime.InteropServices.GuidAttribute("5A4BBC47-C1B1-420D-A9ED-A6E0951CDB00")]
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    public interface clsServices : _clsServices {
+    }
+    
     /// <summary>
     /// Creatable coclass with no generated class interface, so every call goes through the declared
     /// interfaces. Member declarations must stay identical to _clsServices.
@@ -218,6 +224,20 @@ namespace K3ServiceFunc {
                     [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strDescription);
     }
     
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(__clsAlert), typeof(__clsAlert_EventProvider))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
+    public interface __clsAlert_Event {
+        
+        event __clsAlert_ProgrossEventHandler Progross;
+    }
+    
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(clsAlertClass))]
+    [System.Runtime.InteropServices.GuidAttribute("666FF25E-17C9-4377-ADEB-7D58AA9D19AB")]
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    public interface clsAlert : _clsAlert, __clsAlert_Event {
+    }
+    
     /// <summary>
     /// Coclass that also raises __clsAlert events through __clsAlert_Event. Handlers attached there
     /// receive Progross calls.
@@ -275,6 +295,8 @@ namespace K3ServiceFunc {
         public virtual extern bool GetErrorInfo(
                     [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(-1)] ref int nErrorCode, 
                     [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OutAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strDescription);
+        
+        public virtual extern event __clsAlert_ProgrossEventHandler Progross;
     }
     
     /// <summary>
@@ -323,6 +345,43 @@ namespace K3ServiceFunc {
                 // b is passed by ref so the handler's cancel choice goes back to the component
                 // through this same reference.
                 this.m_ProgrossDelegate(a, ref b);
+            }
+        }
+    }
+    
+    /// <summary>
+    /// The runtime creates this provider, named by ComEventInterface on __clsAlert_Event, when a
+    /// handler is first added to a clsAlert. Each handler gets its own advised sink.
+    /// </summary>
+    internal sealed partial class __clsAlert_EventProvider {
+        
+        event __clsAlert_ProgrossEventHandler __clsAlert_Event.Progross {
+            add {
+                add_Progross(value);
+            }
+            remove {
+                remove_Progross(value);
+            }
+        }
+        
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point. It is cleanup, so
+        /// it swallows any error instead of throwing.
+        /// </summary>
+        public void Finalize() {
+            lock (this) {
+                try {
+                    if (m_ConnectionPoint != null) {
+                        int count = m_aEventSinkHelpers.Count;
+                        for (int index = 0; index < count; index++) {
+                            __clsAlert_SinkHelper sinkHelper = (__clsAlert_SinkHelper)m_aEventSinkHelpers[index];
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception) {
+                }
             }
         }
     }
