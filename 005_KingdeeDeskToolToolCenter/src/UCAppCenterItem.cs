@@ -7,6 +7,7 @@ using Kingdee.DeskTool.Detector.Common;
 using System.Xml;
 using System.IO;
 using Kingdee.DeskTool.ToolCenter.ActionClass;
+using K3ServiceUpdater;
 
 namespace Kingdee.DeskTool.ToolCenter
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Kingdee.DeskTool.Controls;
 using Kingdee.DeskTool.Detector.Common;
 using Kingdee.DeskTool.ToolCenter.ActionClass;
+using K3ServiceUpdater;
 
 namespace Kingdee.DeskTool.ToolCenter
 {
