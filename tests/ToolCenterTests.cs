@@ -380,7 +380,7 @@ namespace Tests
             {
                 Raise(Rows(dialog)[5].Controls[0].Controls["pic_itemImg"], "OnClick", EventArgs.Empty);
 
-                Assert.Equal(new[] { "Online", "400", "300", "http://service.example/online" },
+                Assert.Equal(new[] { "Online title", "400", "300", "http://service.example/online" },
                     StopStartedProgram(Path.Combine(BaseDirectory, "KdSerDeskTop.WebApp.exe")));
             }
         }

@@ -102,7 +102,7 @@ namespace Kingdee.DeskTool.ToolCenter
             // The arguments are four double-quoted values separated by two spaces. For example,
             // Demo, 800, 600 and u give "Demo"  "800"  "600"  "u". A value that contains a double
             // quote would shift the argument split.
-            string param = "\"" + func.Name + "\"  \"" + func.FrmWidth + "\"  \"" + func.FrmHeight + "\"  \"" + func.Url + "\"";
+            string param = "\"" + func.Title + "\"  \"" + func.FrmWidth + "\"  \"" + func.FrmHeight + "\"  \"" + func.Url + "\"";
             // The launch runs on a pool thread, so the file check and process start do not block
             // the UI thread.
             System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(RunApp), param);
