@@ -44,7 +44,7 @@ namespace ColorLineTextBox
         /// </summary>
         [Category("外观"),
         Description("设置边框颜色,只在控件的BorderStyle为FixedSingle时有效"),
-        DefaultValue(true)]
+        DefaultValue(typeof(Color), "177, 181, 186")]
         public Color LineColor
         {
             set
@@ -81,8 +81,7 @@ namespace ColorLineTextBox
         private void DrawLine()
         {
             //创建Graphics对象
-            Graphics g = this.CreateGraphics();
-
+            using (Graphics g = this.CreateGraphics())
             //创建画笔对象
             using (Pen p1 = new Pen(_linecolor))
             {
