@@ -16,9 +16,9 @@ namespace K3ServiceUpdater
                 doc.Load(configPath);
                 XmlNode node = doc.SelectSingleNode("//appSettings");
                 XmlElement element1 = null;
-                // "//add" searches the whole document, not just appSettings, so the first add
-                // element anywhere with a matching key wins.
-                foreach (XmlNode candidate in node.SelectNodes("//add"))
+                // Only the add elements of appSettings itself are searched; the first with a
+                // matching key wins.
+                foreach (XmlNode candidate in node.SelectNodes("add"))
                 {
                     XmlElement candidateElement = candidate as XmlElement;
                     if (candidateElement != null && candidateElement.HasAttribute("key") && candidateElement.GetAttribute("key") == appSettingKey)
