@@ -20,6 +20,12 @@ namespace Kingdee.DeskTool.ToolCenter
     {
         public delegate void RefreshAsyscHandler();
 
+        /// <summary>
+        /// Counts the rebuilds and detector views, so a rebuild sees when another one has
+        /// replaced its controls.
+        /// </summary>
+        private int refreshVersion;
+
         public UCAppCenter()
         {
             InitializeComponent();
@@ -39,7 +45,11 @@ namespace Kingdee.DeskTool.ToolCenter
         /// </summary>
         public void refreshControls()
         {
-            this.Controls.Clear();
+            int version = ++refreshVersion;
+            while (this.Controls.Count > 0)
+            {
+                this.Controls[0].Dispose();
+            }
             Label label_Center = new Label();
             label_Center.AutoSize = true;
             label_Center.ForeColor = System.Drawing.SystemColors.ActiveCaption;
@@ -86,9 +96,14 @@ namespace Kingdee.DeskTool.ToolCenter
                             item.onLeftClick += new UCToolItem.LeftClickHandler(Item_LeftClick);
                             flp.Controls.Add(item);
                         }
-                        // Pending messages run between items. A click handled here can reenter
-                        // this control while the rebuild is still in progress.
+                        // Pending messages run between items. A click handled here can show the
+                        // detector or rebuild this control again; this rebuild then stops.
                         Application.DoEvents();
+                        if (version != refreshVersion)
+                        {
+                            flp.Dispose();
+                            return;
+                        }
                     }
                     flp.WrapContents = true;
                     // The height assumes rows of 8 tiles, each 95 pixels high, using integer
@@ -147,7 +162,9 @@ namespace Kingdee.DeskTool.ToolCenter
             if (System.IO.File.Exists(path))
             {
                 ProcessStartInfo proInfo = new ProcessStartInfo(path, param);
-                Process.Start(proInfo);
+                using (Process.Start(proInfo))
+                {
+                }
             }
         }
 
@@ -222,7 +239,9 @@ namespace Kingdee.DeskTool.ToolCenter
                 string path = System.IO.Path.Combine(installPath, exefile);
                 if (File.Exists(path))
                 {
-                    Process.Start(path);
+                    using (Process.Start(path))
+                    {
+                    }
                 }
                 else
                 {
@@ -239,7 +258,11 @@ namespace Kingdee.DeskTool.ToolCenter
         private void K3Detector()
         {
             UCDetector uctorcheck = new UCDetector();//环境检测控件
-            this.Controls.Clear();
+            refreshVersion++;
+            while (this.Controls.Count > 0)
+            {
+                this.Controls[0].Dispose();
+            }
             uctorcheck.Dock = DockStyle.Fill;
             this.Controls.Add(uctorcheck);
         }

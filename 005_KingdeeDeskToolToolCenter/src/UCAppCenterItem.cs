@@ -118,7 +118,9 @@ namespace Kingdee.DeskTool.ToolCenter
             if (System.IO.File.Exists(path))
             {
                 ProcessStartInfo proInfo = new ProcessStartInfo(path, param);
-                Process.Start(proInfo);
+                using (Process.Start(proInfo))
+                {
+                }
             }
         }
 

@@ -186,6 +186,15 @@ namespace Kingdee.DeskTool.ToolCenter
             {
                 components.Dispose();
             }
+            // The images that ReadItemImage was given belong to this tile.
+            if (disposing && _normalImage != null)
+            {
+                _normalImage.Dispose();
+            }
+            if (disposing && _moveImage != null)
+            {
+                _moveImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 
