@@ -248,9 +248,9 @@ namespace Tests
         {
             UCAppCenter center = ShowAppCenter();
 
-            Assert.Equal("温馨提醒：此功能必须安装K/3客户端才能使用！", AlertOf(delegate { center.ExcuteK3Tool("K3ClientTool.exe"); }));
+            Assert.Equal("温馨提醒：此功能必须安装K/3客户端才能使用！", AlertOf(delegate { center.ExecuteK3Tool("K3ClientTool.exe"); }));
             SetInstallPath("SOFTWARE\\KINGDEE\\KDPRODUCT", BaseDirectory);
-            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExcuteK3Tool("Missing.exe"); }));
+            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExecuteK3Tool("Missing.exe"); }));
         }
 
         [Fact]
@@ -263,12 +263,12 @@ namespace Tests
             SetInstallPath("SOFTWARE\\KINGDEE\\KDPRODUCT\\KSE", BaseDirectory);
             SetInstallPath("SOFTWARE\\KINGDEE\\KDPRODUCT\\KUE", BaseDirectory);
             // A blank KDPRODUCT is passed over, and KEE comes before KSE and KUE.
-            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExcuteK3Tool("K3ClientTool.exe"); }));
+            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExecuteK3Tool("K3ClientTool.exe"); }));
 
             SetInstallPath("SOFTWARE\\KINGDEE\\KDPRODUCT", empty);
             SetInstallPath("SOFTWARE\\KINGDEE\\KDPRODUCT\\KEE", BaseDirectory);
             // KDPRODUCT comes before KEE.
-            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExcuteK3Tool("K3ClientTool.exe"); }));
+            Assert.Equal("温馨提醒：当前K/3系统版本不支持此功能！", AlertOf(delegate { center.ExecuteK3Tool("K3ClientTool.exe"); }));
         }
 
         [Fact]

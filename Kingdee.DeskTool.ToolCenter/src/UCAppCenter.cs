@@ -18,7 +18,7 @@ namespace Kingdee.DeskTool.ToolCenter
     /// </summary>
     public class UCAppCenter : UserControl
     {
-        public delegate void RefreshAsyscHandler();
+        public delegate void RefreshHandler();
 
         /// <summary>
         /// Counts the rebuilds and detector views, so a rebuild sees when another one has
@@ -150,7 +150,7 @@ namespace Kingdee.DeskTool.ToolCenter
             }
             else if (arg.Itemtype == "EXE")
             {
-                ExcuteK3Tool(arg.Href);
+                ExecuteK3Tool(arg.Href);
             }
 
         }
@@ -221,7 +221,7 @@ namespace Kingdee.DeskTool.ToolCenter
         #endregion
 
         #region 执行K3工具
-        public void ExcuteK3Tool(string exefile)
+        public void ExecuteK3Tool(string exefile)
         {
             // K3Detector.exe is never started as a process. Instead, the detector control replaces
             // all tiles until refreshControls runs again.
@@ -257,14 +257,14 @@ namespace Kingdee.DeskTool.ToolCenter
         //k3环境检测
         private void K3Detector()
         {
-            UCDetector uctorcheck = new UCDetector();//环境检测控件
+            UCDetector detector = new UCDetector();//环境检测控件
             refreshVersion++;
             while (this.Controls.Count > 0)
             {
                 this.Controls[0].Dispose();
             }
-            uctorcheck.Dock = DockStyle.Fill;
-            this.Controls.Add(uctorcheck);
+            detector.Dock = DockStyle.Fill;
+            this.Controls.Add(detector);
         }
         #endregion
 

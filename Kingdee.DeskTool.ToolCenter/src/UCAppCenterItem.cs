@@ -31,16 +31,16 @@ namespace Kingdee.DeskTool.ToolCenter
 
         XmlFiles AllFuncXmlFiles;
         Func func;
-        UCAppCenter.RefreshAsyscHandler RefreshAsyscHandler;
+        UCAppCenter.RefreshHandler refreshHandler;
         /// <summary>
         /// The handler is called after every toggle so that the owner can rebuild its tile panel.
         /// </summary>
-        public UCAppCenterItem(XmlFiles _allFuncXmlFiles, Func _func, UCAppCenter.RefreshAsyscHandler _refreshAsyscHandler)
+        public UCAppCenterItem(XmlFiles _allFuncXmlFiles, Func _func, UCAppCenter.RefreshHandler _refreshHandler)
         {
             InitializeComponent();
             AllFuncXmlFiles = _allFuncXmlFiles;
             func = _func;
-            RefreshAsyscHandler = _refreshAsyscHandler;
+            refreshHandler = _refreshHandler;
 
             this.pan_action.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pan_action_MouseDown);
             this.pan_action.MouseLeave += new System.EventHandler(this.pan_action_MouseLeave);
@@ -53,7 +53,7 @@ namespace Kingdee.DeskTool.ToolCenter
         void lab_action_Click(object sender, EventArgs e)
         {
             PicActionClick(AllFuncXmlFiles, func);
-            RefreshAsyscHandler();
+            refreshHandler();
         }
 
         private void pic_itemImg_MouseEnter(object sender, EventArgs e)
@@ -127,7 +127,7 @@ namespace Kingdee.DeskTool.ToolCenter
         private void pic_action_Click(object sender, EventArgs e)
         {
             PicActionClick(AllFuncXmlFiles, func);
-            RefreshAsyscHandler();
+            refreshHandler();
         }
 
         /// <summary>

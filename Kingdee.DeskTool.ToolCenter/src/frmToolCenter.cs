@@ -28,7 +28,7 @@ namespace Kingdee.DeskTool.ToolCenter
         private Label label1;
         private IconEx exClose;
 
-        private UCAppCenter.RefreshAsyscHandler RefreshAsyscHandler;
+        private UCAppCenter.RefreshHandler refreshHandler;
 
         protected override void Dispose(bool disposing)
         {
@@ -126,10 +126,10 @@ namespace Kingdee.DeskTool.ToolCenter
         /// <summary>
         /// 构造
         /// </summary>
-        public frmToolCenter( UCAppCenter.RefreshAsyscHandler _refreshAsyscHandler)
+        public frmToolCenter( UCAppCenter.RefreshHandler _refreshHandler)
         {
             this.InitializeComponent();
-            this.RefreshAsyscHandler = _refreshAsyscHandler;
+            this.refreshHandler = _refreshHandler;
             this.pan_Top.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pan_Top_MouseDown);
             exClose.OnLeftClick += new IconEx.IconLeftClickEventHandler(this.exClose_leftClick);
         }
@@ -185,7 +185,7 @@ namespace Kingdee.DeskTool.ToolCenter
             this.BackColor = ColorTranslator.FromHtml(DeskTopContext.KdSerDeskTopInfor.CurrentFrameColor);
             pan_Top.BackgroundImage = ResourcesManager.LoadImage("top.png");
             // The same image serves for hover and pressed states.
-            exClose.ReadIconImage(ResourcesManager.LoadImage("close_1.png"), ResourcesManager.LoadImage("close_2.png"),ResourcesManager.LoadImage("close_2.png"), ButtomType.Image);
+            exClose.ReadIconImage(ResourcesManager.LoadImage("close_1.png"), ResourcesManager.LoadImage("close_2.png"),ResourcesManager.LoadImage("close_2.png"), ButtonType.Image);
             //读XML
             XmlFiles xmlFiles = new XmlFiles(xmlFilePath);
             SerializerHelper serializerHelper = new SerializerHelper(xmlFilePath);
@@ -194,14 +194,14 @@ namespace Kingdee.DeskTool.ToolCenter
             if (obj != null)
             {
                 HeadFunc headFunc = obj as HeadFunc;
-                foreach (AppFuncs funcItmes in headFunc.AppFuncs)
+                foreach (AppFuncs appFuncs in headFunc.AppFuncs)
                 {
                     //循环每一个title
-                    foreach (Func funcItme in funcItmes.Funcs)
+                    foreach (Func func in appFuncs.Funcs)
                     {
                         // Set before the item is built so the item receives its group title.
-                        funcItme.TopTitle = funcItmes.Title;
-                        UCAppCenterItem item = new UCAppCenterItem(xmlFiles, funcItme, this.RefreshAsyscHandler);
+                        func.TopTitle = appFuncs.Title;
+                        UCAppCenterItem item = new UCAppCenterItem(xmlFiles, func, this.refreshHandler);
                         item.Dock = DockStyle.Top;
                         pan_FunctionList.Controls.Add(item);
                         // Lets the window repaint and handle input between items instead of
@@ -216,7 +216,7 @@ namespace Kingdee.DeskTool.ToolCenter
                     pan.Dock = DockStyle.Top;
                     pan.Height = 33;
                     Label lb = new Label();
-                    lb.Text = "【" + funcItmes.Title + "】";
+                    lb.Text = "【" + appFuncs.Title + "】";
                     lb.Font = new Font("宋体", 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
                     lb.Location = new Point(12, 9);
                     pan.Controls.Add(lb);

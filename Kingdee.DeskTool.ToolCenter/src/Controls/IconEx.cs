@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Kingdee.DeskTool.Controls
 {
-    public enum ButtomType
+    public enum ButtonType
     {
         Image
     }
@@ -111,7 +111,7 @@ namespace Kingdee.DeskTool.Controls
             set { _yOffset = value; }
         }
 
-        public void ReadIconImage(Image normal, Image move, Image down, ButtomType buttomType)
+        public void ReadIconImage(Image normal, Image move, Image down, ButtonType buttonType)
         {
             NormalImage = normal;
             MoveImage = move;
