@@ -22,9 +22,7 @@ namespace K3ServiceUpdater
 
         public XmlNode FindNode(string xPath)
         {
-            XmlNode _findNode = SelectSingleNode(xPath);
-            return _findNode;
-
+            return SelectSingleNode(xPath);
         }
 
         /// <summary>
@@ -32,14 +30,12 @@ namespace K3ServiceUpdater
         /// </summary>
         public string GetNodeValue(string xPath)
         {
-            XmlNode _findNode = SelectSingleNode(xPath);
-            return _findNode.InnerText;
+            return SelectSingleNode(xPath).InnerText;
         }
 
         public XmlNodeList GetNodeList(string xPath)
         {
-            XmlNodeList _findNode = SelectSingleNode(xPath).ChildNodes;
-            return _findNode;
+            return SelectSingleNode(xPath).ChildNodes;
         }
     }
 }

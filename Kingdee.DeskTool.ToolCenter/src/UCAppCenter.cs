@@ -119,7 +119,7 @@ namespace Kingdee.DeskTool.ToolCenter
                     panel_ItemName.Paint+=new PaintEventHandler(panel_Paint);
                     Label label_ItemName = new Label();
                     label_ItemName.Font = new Font("微软雅黑", 10.5f, System.Drawing.FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-                    label_ItemName.Text = appfunc.Title.Trim().ToString();
+                    label_ItemName.Text = appfunc.Title.Trim();
                     label_ItemName.Location = new System.Drawing.Point(14, 9);
                     panel_ItemName.Controls.Add(label_ItemName);
                     this.Controls.Add(panel_ItemName);

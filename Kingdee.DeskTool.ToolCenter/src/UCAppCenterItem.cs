@@ -73,7 +73,7 @@ namespace Kingdee.DeskTool.ToolCenter
 
         private void UCAppCenterItem_Load(object sender, EventArgs e)
         {
-            this.BackColor = System.Drawing.ColorTranslator.FromHtml(DeskTopContext.KdSerDeskTopInfor.CurrentFrameColor); ;
+            this.BackColor = System.Drawing.ColorTranslator.FromHtml(DeskTopContext.KdSerDeskTopInfor.CurrentFrameColor);
 
             this.pic_itemImg.BackgroundImage = ResourcesManager.ToolCenterLoadImage(func.BackgroundImageName);
 

@@ -11,7 +11,6 @@ namespace Kingdee.DeskTool.ToolCenter.ActionClass
     [Serializable]
     [XmlInclude(typeof(HeadFunc))]
     [XmlRoot(ElementName = "HeadFunc")]
-    [XmlInclude(typeof(HeadFunc))]
     [XmlInclude(typeof(List<HeadFunc>))]
     public class HeadFunc
     {
