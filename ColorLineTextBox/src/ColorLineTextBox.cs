@@ -83,12 +83,12 @@ namespace ColorLineTextBox
             //创建Graphics对象
             using (Graphics g = this.CreateGraphics())
             //创建画笔对象
-            using (Pen p1 = new Pen(_linecolor))
+            using (Pen pen = new Pen(_linecolor))
             {
                 // DrawRectangle covers Width+1 by Height+1 pixels, so subtracting one keeps the
                 // line on the outermost pixels; a 100x20 box gives 0,0,99,19.
-                Rectangle tt = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-                g.DrawRectangle(p1, tt);
+                Rectangle border = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
+                g.DrawRectangle(pen, border);
             }
         }
         #endregion

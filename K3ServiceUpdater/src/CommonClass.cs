@@ -15,7 +15,7 @@ namespace K3ServiceUpdater
             {
                 doc.Load(configPath);
                 XmlNode node = doc.SelectSingleNode("//appSettings");
-                XmlElement element1 = null;
+                XmlElement element = null;
                 // Only the add elements of appSettings itself are searched; the first with a
                 // matching key wins.
                 foreach (XmlNode candidate in node.SelectNodes("add"))
@@ -23,12 +23,12 @@ namespace K3ServiceUpdater
                     XmlElement candidateElement = candidate as XmlElement;
                     if (candidateElement != null && candidateElement.HasAttribute("key") && candidateElement.GetAttribute("key") == appSettingKey)
                     {
-                        element1 = candidateElement;
+                        element = candidateElement;
                         break;
                     }
                 }
-                if (element1 != null)
-                    return element1.GetAttribute("value");
+                if (element != null)
+                    return element.GetAttribute("value");
                 else
                     return "";
             }

@@ -93,7 +93,7 @@ namespace Kingdee.DeskTool.ToolCenter
             {
                 this.lab_action.Text = "启用";
             }
-            this.pan_action.Click += new System.EventHandler(this.pic_action_Click);
+            this.pan_action.Click += new System.EventHandler(this.pan_action_Click);
 
         }
 
@@ -124,7 +124,7 @@ namespace Kingdee.DeskTool.ToolCenter
             }
         }
 
-        private void pic_action_Click(object sender, EventArgs e)
+        private void pan_action_Click(object sender, EventArgs e)
         {
             PicActionClick(AllFuncXmlFiles, func);
             refreshHandler();
